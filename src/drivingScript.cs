@@ -12,6 +12,8 @@ public class drivingScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		IrfanAli.ShowAddBanner(IrfanAli.IrfanAdPostion.Bottom_Center);
+		// Clears the box count left over from an earlier visit; the truck finishes on exactly the third.
+		GameManager.Instance.lastBoxCount = 0;
 
 		GameObject.Find ("frontTrail").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("homeBtn").GetComponent<tk2dButton> ().enabled = false;
