@@ -13,8 +13,6 @@ public class iTween : MonoBehaviour
 
 	enum Kind { Move, Scale, Rotate, Shake }
 
-	static readonly System.Random shaking = new System.Random ();
-
 	Kind kind;
 	Vector3 from, to;
 	double start, time;
@@ -113,7 +111,7 @@ public class iTween : MonoBehaviour
 		Value = kind == Kind.Shake ? from + new Vector3 (Jitter (to.x), Jitter (to.y), Jitter (to.z)) : from + (to - from) * (float)p;
 	}
 
-	static float Jitter (float amount) => amount * (float)(shaking.NextDouble () * 2 - 1);
+	static float Jitter (float amount) => amount * (float)(UnityEngine.Random.source.NextDouble () * 2 - 1);
 
 	void End ()
 	{
