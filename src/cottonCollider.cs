@@ -228,11 +228,10 @@ public class cottonCollider : MonoBehaviour {
 				iTween.ScaleTo (col.gameObject,iTween.Hash ("x",1f,"y",1f,"time",1f,"easetype",iTween.EaseType.linear,"islocal",true));
 				GameObject.Find ("Gud4").GetComponent<ParticleSystem>().Play();
 				GameManager.Instance.cottonCuttingCount ++;
-				// The plant4 branches don't disable the boll's collider, so these bolls can still
-				// be hit after a cut.
 				if (col.gameObject.name =="cotton14")
 				{						
 					Destroy (GameObject.Find ("sezer").GetComponent<Drag>());
+					GameObject.Find ("cotton14").GetComponent <BoxCollider>().enabled = false;
 					iTween.MoveTo (GameObject.Find ("sezer"),iTween.Hash ("x",-1.56f,"y",0.89f,"time",1f,"easetype",iTween.EaseType.linear,"islocal",true));
 					yield return new WaitForSeconds (1f);
 					GameObject.Find ("sezer").GetComponent<Animator>().enabled = true;
@@ -245,6 +244,7 @@ public class cottonCollider : MonoBehaviour {
 				if (col.gameObject.name =="cotton24")
 				{						
 					Destroy (GameObject.Find ("sezer").GetComponent<Drag>());
+					GameObject.Find ("cotton24").GetComponent <BoxCollider>().enabled = false;
 					iTween.MoveTo (GameObject.Find ("sezer"),iTween.Hash ("x",-2.21f,"y",-0.25f,"time",1f,"easetype",iTween.EaseType.linear,"islocal",true));
 					yield return new WaitForSeconds (1f);
 					GameObject.Find ("sezer").GetComponent<Animator>().enabled = true;
@@ -257,6 +257,7 @@ public class cottonCollider : MonoBehaviour {
 				if (col.gameObject.name =="cotton34")
 				{						
 					Destroy (GameObject.Find ("sezer").GetComponent<Drag>());
+					GameObject.Find ("cotton34").GetComponent <BoxCollider>().enabled = false;
 					iTween.MoveTo (GameObject.Find ("sezer"),iTween.Hash ("x",-1.18f,"y",-0.82f,"time",1f,"easetype",iTween.EaseType.linear,"islocal",true));
 					yield return new WaitForSeconds (1f);
 					GameObject.Find ("sezer").GetComponent<Animator>().enabled = true;

@@ -16,9 +16,10 @@ public class diaperMakingScript : MonoBehaviour {
 		// Forces a 3:2 aspect so the hard-coded local positions below line up whatever the screen
 		// shape.
 		Camera.main.aspect = 1.5f;
-		// The close button and bolt animation stay off until the belt is started, and the next
-		// button stays off until workDone, so nothing can be skipped.
+		// The close button and bolt animation stay off until the belt is started, the machine
+		// button until it is stopped, and the next button until workDone, so nothing can be skipped.
 		GameObject.Find ("trainCloseBtn").GetComponent<tk2dButton> ().enabled = false;
+		GameObject.Find ("machineOnBtn").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("bolts").GetComponent<Animator> ().enabled = false;
 		IrfanAli.ShowAddBanner (IrfanAli.IrfanAdPostion.Bottom_Right);
 		GameObject.Find ("nextBtn").GetComponent<tk2dButton> ().enabled = false;
@@ -182,6 +183,7 @@ public class diaperMakingScript : MonoBehaviour {
 		GameObject.Find ("hand").GetComponent<SpriteRenderer> ().enabled = false;
 		iTween.MoveTo (GameObject.Find ("textureMachine"), iTween.Hash ("y", 4.93f, "time", 1f, "easetype", iTween.EaseType.linear,  "islocal", true));		
 		GameObject.Find ("machineHand").GetComponent<SpriteRenderer> ().enabled = true;
+		GameObject.Find ("machineOnBtn").GetComponent<tk2dButton> ().enabled = true;
 	}
 
 	IEnumerator showNextScene()    

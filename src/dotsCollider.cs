@@ -38,6 +38,7 @@ public class dotsCollider : MonoBehaviour {
             GameObject.Find("sketch").GetComponent<SpriteRenderer>().enabled = false;
             iTween.MoveTo(GameObject.Find("machine"), iTween.Hash("y", 6.58f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
             GameObject.Find("machineHand").GetComponent<SpriteRenderer>().enabled = true;
+            GameObject.Find("machineOnBtn").GetComponent<tk2dButton>().enabled = true;
             GameObject.Find("sketchHand").GetComponent<Animator>().enabled = false;
 			GameObject.Find("sketchHand").GetComponent<SpriteRenderer>().enabled = false;
         }

@@ -15,6 +15,7 @@ public class sheetCuttingScript : MonoBehaviour
 		GameManager.Instance.polyesterDotsCount =0;
 		
 		GameObject.Find ("trainCloseBtn").GetComponent<tk2dButton>().enabled = false;
+		GameObject.Find ("machineOnBtn").GetComponent<tk2dButton>().enabled = false;
 		GameObject.Find("sketchHand").GetComponent<Animator>().enabled= false;
 		GameObject.Find("bolts").GetComponent<Animator>().enabled= false;
 		

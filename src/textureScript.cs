@@ -11,6 +11,7 @@ public class textureScript : MonoBehaviour {
 	void Start () {
 
 		GameObject.Find ("trainCloseBtn").GetComponent<tk2dButton> ().enabled = false;
+		GameObject.Find ("machineOnBtn").GetComponent<tk2dButton> ().enabled = false;
 		GameObject.Find ("bolts").GetComponent<Animator> ().enabled = false;
 		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.BOTTOM);
 		GameObject.Find ("nextBtn").GetComponent<tk2dButton> ().enabled = false;
@@ -82,6 +83,7 @@ public class textureScript : MonoBehaviour {
 		// Lowers the machine onto the stopped piece; machineOnBtn later raises it back to 6.22.
 		iTween.MoveTo (GameObject.Find ("textureMachine"), iTween.Hash  ("y",2.1f, "time",1f,"easetype", iTween.EaseType.linear,"islocal",true));
 		GameObject.Find ("machineHand").GetComponent<SpriteRenderer> ().enabled = true;
+		GameObject.Find ("machineOnBtn").GetComponent<tk2dButton> ().enabled = true;
 	}
 
 	IEnumerator showNextScene ()

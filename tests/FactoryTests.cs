@@ -87,12 +87,14 @@ public class FactoryTests : Scene
 	}
 
 	[Fact]
-	public void BusyScissorsCutNothingElse ()
+	public void BusyScissorsCutNothingElseAndNoBollTwice ()
 	{
 		LayOutCotton ();
 		Player.Run (1.1f);
-		Drop ("sezer", "cotton11");
+		Drop ("sezer", "cotton14");
 		Player.Touch (Obj ("sezer"), Obj ("cotton21"));
+		Player.Run (3.1f);
+		Drop ("sezer", "cotton14");
 		Player.Run (3.1f);
 		Assert.Equal (1, GameManager.Instance.cottonCuttingCount);
 		Assert.NotNull (Obj ("sezer").GetComponent<Drag> ());
@@ -192,12 +194,15 @@ public class FactoryTests : Scene
 	}
 
 	[Fact]
-	public void SheetMarkerCountsADotOnceAndTheCloseButtonWaitsForTheBelt ()
+	public void SheetMarkerCountsADotOnceAndTheCloseAndMachineButtonsWaitForTheBelt ()
 	{
 		LayOutSheet ();
 		Player.Frame ();
 		Click ("trainCloseBtn");
+		Click ("machineOnBtn");
+		Player.Run (1.1f);
 		Assert.False (Obj ("sketchHand").GetComponent<Animator> ().enabled);
+		Assert.Equal (0, At ("machine").y);
 		Player.Touch (Obj ("marker"), Obj ("dot1"));
 		Player.Touch (Obj ("marker"), Obj ("dot1"));
 		Assert.Equal (1, GameManager.Instance.dotsCount);

@@ -35,14 +35,16 @@ public class LineTests : Scene
 	}
 
 	[Fact]
-	public void TextureCloseButtonWaitsForTheBelt ()
+	public void TextureCloseAndMachineButtonsWaitForTheBelt ()
 	{
 		LayOutTexture ();
 		Player.Frame ();
 		Click ("trainCloseBtn");
-		Player.Run (1);
+		Click ("machineOnBtn");
+		Player.Run (4);
 		Assert.Equal (0, At ("textureMachine").y);
-		Assert.False (Shown ("machineHand"));
+		Assert.False (Shown ("machineHand") || Shown ("texture"));
+		Assert.False (Enabled ("nextBtn"));
 	}
 
 	static diaperMakingScript LayOutDiaper ()
@@ -85,13 +87,15 @@ public class LineTests : Scene
 	}
 
 	[Fact]
-	public void DiaperCloseButtonWaitsForTheBelt ()
+	public void DiaperCloseAndMachineButtonsWaitForTheBelt ()
 	{
 		LayOutDiaper ();
 		Player.Frame ();
 		Click ("trainCloseBtn");
-		Player.Run (1);
+		Click ("machineOnBtn");
+		Player.Run (5);
 		Assert.Equal (0, At ("textureMachine").y);
+		Assert.Equal (0, At ("elasticMachine").y);
 	}
 
 	static pamperQAScript LayOutWaterTest ()
