@@ -19,16 +19,8 @@ public class boxLoadingScript : MonoBehaviour
         GameManager.Instance.myCount = 0;
         GameObject.Find("wheels").GetComponent<Animator>().enabled = false;
 
-        Hashtable args = iTween.Hash(
-            "x", -0.67f,
-            "y", -0.25f,
-            "time", 1f,
-            "easetype", iTween.EaseType.linear,
-            "looptype", iTween.LoopType.pingPong,
-            "islocal", true
-        );
         // The truckHand hint swings back and forth until a box reaches the truck.
-        iTween.MoveTo(GameObject.Find("truckHand"), args);
+        iTween.MoveTo(GameObject.Find("truckHand"), iTween.Hash("x", -0.67f, "y", -0.25f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
     }
 
     private void Update()

@@ -24,15 +24,8 @@ public class fillingBoxScript : MonoBehaviour
             {
                 GameObject.Find("truckParticles").GetComponent<ParticleSystem>().Play();
 
-                Hashtable moveTruckHandArgs = iTween.Hash(
-                    "x", 3.2f,
-                    "y", 0.95f,
-                    "time", 1f,
-                    "easetype", iTween.EaseType.linear,
-                    "islocal", true
-                );
                 // Once a box arrives, this sends the truckHand hint off to a fixed spot.
-                iTween.MoveTo(GameObject.Find("truckHand"), moveTruckHandArgs);
+                iTween.MoveTo(GameObject.Find("truckHand"), iTween.Hash("x", 3.2f, "y", 0.95f, "time", 1f, "easetype", iTween.EaseType.linear, "islocal", true));
 
                 draggingSound.Play();
                 // Each loaded box adds one. The third one starts workDone.
@@ -43,51 +36,23 @@ public class fillingBoxScript : MonoBehaviour
                 Destroy(col.gameObject.GetComponent<Drag>());
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
-                Hashtable scaleArgs = iTween.Hash(
-                    "x", 0.4429867f,
-                    "y", 0.458386,
-                    "speed", 2f,
-                    "easetype", iTween.EaseType.linear,
-                    "islocal", true
-                );
-                iTween.ScaleTo(col.gameObject, scaleArgs);
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0.4429867f, "y", 0.458386, "speed", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
 
                 // Each box gets its own x slot on the truck, and all three share y -0.791.
                 if (col.gameObject.name == "box1")
                 {
-                    Hashtable moveBoxArgs = iTween.Hash(
-                        "x", 4.79f,
-                        "y", -0.791,
-                        "speed", 3f,
-                        "easetype", iTween.EaseType.linear,
-                        "islocal", true
-                    );
-                    iTween.MoveTo(col.gameObject, moveBoxArgs);
+                    iTween.MoveTo(col.gameObject, iTween.Hash("x", 4.79f, "y", -0.791, "speed", 3f, "easetype", iTween.EaseType.linear, "islocal", true));
                 }
                 if (col.gameObject.name == "box2")
                 {
-                    Hashtable moveBoxArgs = iTween.Hash(
-                        "x", 2.58f,
-                        "y", -0.791,
-                        "speed", 3f,
-                        "easetype", iTween.EaseType.linear,
-                        "islocal", true
-                    );
-                    iTween.MoveTo(col.gameObject, moveBoxArgs);
+                    iTween.MoveTo(col.gameObject, iTween.Hash("x", 2.58f, "y", -0.791, "speed", 3f, "easetype", iTween.EaseType.linear, "islocal", true));
                     // box2 is drawn at order 6 and stamp2 at 10, so the stamp stays above the box.
                     col.gameObject.GetComponent<SpriteRenderer>().sortingOrder = 6;
                     GameObject.Find("stamp2").GetComponent<SpriteRenderer>().sortingOrder = 10;
                 }
                 if (col.gameObject.name == "box3")
                 {
-                    Hashtable moveBoxArgs = iTween.Hash(
-                        "x", 3.84f,
-                        "y", -0.791,
-                        "speed", 3f,
-                        "easetype", iTween.EaseType.linear,
-                        "islocal", true
-                    );
-                    iTween.MoveTo(col.gameObject, moveBoxArgs);
+                    iTween.MoveTo(col.gameObject, iTween.Hash("x", 3.84f, "y", -0.791, "speed", 3f, "easetype", iTween.EaseType.linear, "islocal", true));
                 }
 
                 // The check is for equality, so the sequence starts once, on exactly the third
@@ -112,49 +77,21 @@ public class fillingBoxScript : MonoBehaviour
                 Destroy(col.gameObject.GetComponent<Drag>());
                 col.gameObject.GetComponent<BoxCollider>().enabled = false;
 
-                Hashtable scaleArgs = iTween.Hash(
-                    "x", 0.7990329f,
-                    "y", 1f,
-                    "speed", 2f,
-                    "easetype", iTween.EaseType.linear,
-                    "islocal", true
-                );
-                iTween.ScaleTo(col.gameObject, scaleArgs);
+                iTween.ScaleTo(col.gameObject, iTween.Hash("x", 0.7990329f, "y", 1f, "speed", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
 
                 // The bouquets stack in one column at x 0.96, with y at -1.92, -1.61 and -1.32,
                 // about 0.3 apart.
                 if (col.gameObject.name == "bouquet1")
                 {
-                    Hashtable moveArgs = iTween.Hash(
-                        "x", 0.96f,
-                        "y", -1.92f,
-                        "speed", 3f,
-                        "easetype", iTween.EaseType.linear,
-                        "islocal", true
-                    );
-                    iTween.MoveTo(col.gameObject, moveArgs);
+                    iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.96f, "y", -1.92f, "speed", 3f, "easetype", iTween.EaseType.linear, "islocal", true));
                 }
                 if (col.gameObject.name == "bouquet2")
                 {
-                    Hashtable moveArgs = iTween.Hash(
-                        "x", 0.96f,
-                        "y", -1.61f,
-                        "speed", 3f,
-                        "easetype", iTween.EaseType.linear,
-                        "islocal", true
-                    );
-                    iTween.MoveTo(col.gameObject, moveArgs);
+                    iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.96f, "y", -1.61f, "speed", 3f, "easetype", iTween.EaseType.linear, "islocal", true));
                 }
                 if (col.gameObject.name == "bouquet3")
                 {
-                    Hashtable moveArgs = iTween.Hash(
-                        "x", 0.96f,
-                        "y", -1.32f,
-                        "speed", 3f,
-                        "easetype", iTween.EaseType.linear,
-                        "islocal", true
-                    );
-                    iTween.MoveTo(col.gameObject, moveArgs);
+                    iTween.MoveTo(col.gameObject, iTween.Hash("x", 0.96f, "y", -1.32f, "speed", 3f, "easetype", iTween.EaseType.linear, "islocal", true));
                 }
 
                 // This runs after every bouquet. startPakingBox undoes both changes after the
@@ -187,26 +124,14 @@ public class fillingBoxScript : MonoBehaviour
         }
         yield return new WaitForSeconds(0.5f);
 
-        Hashtable bgMoveArgs = iTween.Hash(
-            "x", -12.18f,
-            "speed", 2f,
-            "easetype", iTween.EaseType.linear,
-            "islocal", true
-        );
-        iTween.MoveTo(GameObject.Find("bg"), bgMoveArgs);
+        iTween.MoveTo(GameObject.Find("bg"), iTween.Hash("x", -12.18f, "speed", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
 
         // The background scrolls at speed 2 during this wait, before the truck starts moving.
         yield return new WaitForSeconds(3.5f);
 
         trukSound.Play();
 
-        Hashtable driverMoveArgs = iTween.Hash(
-            "x", 21.25f,
-            "speed", 2f,
-            "easetype", iTween.EaseType.linear,
-            "islocal", true
-        );
-        iTween.MoveTo(GameObject.Find("driver"), driverMoveArgs);
+        iTween.MoveTo(GameObject.Find("driver"), iTween.Hash("x", 21.25f, "speed", 2f, "easetype", iTween.EaseType.linear, "islocal", true));
 
         GameObject.Find("wheels").GetComponent<Animator>().enabled = true;
         // This is the counterpart of boxLoadingScript disabling nextBtn in Start.
@@ -217,17 +142,9 @@ public class fillingBoxScript : MonoBehaviour
         GameObject.Find("okayParticles3").GetComponent<ParticleSystem>().Play();
         GameObject.Find("nextBtn").GetComponent<SpriteRenderer>().sortingOrder = 50;
 
-        Hashtable scaleArgs = iTween.Hash(
-            "x", 1.2f,
-            "y", 1.2f,
-            "time", 0.8f,
-            "easetype", iTween.EaseType.linear,
-            "looptype", iTween.LoopType.pingPong,
-            "islocal", true
-        );
         // The button pulses up to 1.2 scale and back every 0.8 seconds with no end, so it keeps
         // pulsing until something stops it.
-        iTween.ScaleTo(GameObject.Find("nextBtn"), scaleArgs);
+        iTween.ScaleTo(GameObject.Find("nextBtn"), iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.8f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong, "islocal", true));
     }
 
     /// <summary>
