@@ -44,7 +44,7 @@ public class basketScript : MonoBehaviour {
 				// overriding the tween.
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("cap1"), iTween.Hash ("x", -1.06f, "y", -1.33f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -57,7 +57,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("cap2"), iTween.Hash ("x", -1.52f, "y", -1.33f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -70,7 +70,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("sheet1"), iTween.Hash ("x", -1.54f, "y", -1.29f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -83,7 +83,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("sheet2"), iTween.Hash ("x", -1.54f, "y", -1.15f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -96,7 +96,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("blackShape1"), iTween.Hash ("x", -0.82f, "y", -1.02f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -109,7 +109,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("blackShape2"), iTween.Hash ("x", -1.30f, "y", -0.95f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -122,7 +122,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("ribbon1"), iTween.Hash ("x", -1.40f, "y", -0.95f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
@@ -135,7 +135,7 @@ public class basketScript : MonoBehaviour {
 
 				Destroy (col.gameObject.GetComponent<Drag> ());
 
-				(col.gameObject.GetComponent <BoxCollider> ()).enabled = false;
+				col.gameObject.GetComponent <BoxCollider> ().enabled = false;
 
 				iTween.MoveTo (GameObject.Find ("ribbon2"), iTween.Hash ("x", -1.96f, "y", -0.94f, "time", 1.0f, "easetype", iTween.EaseType.linear, "islocal", true));
 			}
