@@ -19,7 +19,7 @@ public class GameManager
     public int garageItemsCount;
     public int loadedCount;
     public int packingBoxCount;
-    public int myCount;
+    public int truckBoxCount;
     public bool detectingFlag;
     public int lastBoxCount;
 

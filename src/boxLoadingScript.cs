@@ -16,7 +16,7 @@ public class boxLoadingScript : MonoBehaviour
 
         count = 0;
         // This resets the shared counter, so the truck counts its boxes from zero in this scene.
-        GameManager.Instance.myCount = 0;
+        GameManager.Instance.truckBoxCount = 0;
         GameObject.Find("wheels").GetComponent<Animator>().enabled = false;
 
         // The truckHand hint swings back and forth until a box reaches the truck.

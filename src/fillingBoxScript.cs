@@ -29,7 +29,7 @@ public class fillingBoxScript : MonoBehaviour
 
                 draggingSound.Play();
                 // Each loaded box adds one. The third one starts workDone.
-                GameManager.Instance.myCount += 1;
+                GameManager.Instance.truckBoxCount += 1;
 
                 // Removing Drag and disabling the collider stops the box being dragged again or
                 // re-entering the trigger, so each box counts only once.
@@ -57,7 +57,7 @@ public class fillingBoxScript : MonoBehaviour
 
                 // The check is for equality, so the sequence starts once, on exactly the third
                 // box.
-                if (GameManager.Instance.myCount == 3)
+                if (GameManager.Instance.truckBoxCount == 3)
                 {
                     StartCoroutine(workDone());
                 }
@@ -71,7 +71,7 @@ public class fillingBoxScript : MonoBehaviour
                 // The drag hint disappears as soon as any bouquet is placed.
                 GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
                 draggingSound.Play();
-                // Bouquets use their own counter, separate from myCount for boxes.
+                // Bouquets use their own counter, separate from truckBoxCount for boxes.
                 GameManager.Instance.packingBoxCount += 1;
 
                 Destroy(col.gameObject.GetComponent<Drag>());

@@ -334,7 +334,7 @@ public class LineTests : Scene
 		Player.Frame ();
 		Drop ("box1", "trali");
 		Player.Touch (Obj ("box1"), Obj ("trali"));
-		Assert.Equal (1, GameManager.Instance.myCount);
+		Assert.Equal (1, GameManager.Instance.truckBoxCount);
 	}
 
 	static drivingScript LayOutDriving ()
